@@ -159,7 +159,10 @@ public class BtnMenu : MonoBehaviour {
 	}
 
 	private void doNext() {
-
+		Managers.Instance.levelManager.startLevel(Managers.Instance.levelManager.currentLevel + 1);
+		Managers.Instance.gameStartManager.restartGame();
+		GameStateManager.Instance.setGameState(GameStateManager.GameStates.RUNNING);
+		UIManager.Instance.setUI(UIManager.UIType.GAME_PLAY, true);
 	}
 
 	private void doBack() {

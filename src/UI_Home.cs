@@ -22,6 +22,10 @@ public class UI_Home : MonoBehaviour {
 
 	void Update() {
 
+		lblTotalMoney.text = GameDataManager.Instance.gameData.totalMoney.ToString();
+		lblPlayerCrashAllowance.text = GameDataManager.Instance.gameData.playerCrashAllowance.ToString();
+		lblPlayerCrashAllowanceCost.text = GameDataManager.Instance.gameData.CRASH_ALLOWANCE_COST.ToString();
+
 		lblBestSpeed.text = GameDataManager.Instance.gameData.bestSpeed.ToString("0") + " kph";
 		lblBestDistane.text = GameDataManager.Instance.gameData.bestDistance.ToString("0.0") + " km";
 		lblBestFlag.text = GameDataManager.Instance.gameData.bestObjectCollected.ToString();
