@@ -4,13 +4,16 @@ public class ObjectCollectionManager : MonoBehaviour {
 
 	public GameObject objectToCollect;
 	public Transform[] spawnPoints;
+	private int spawnIndex;
 
 	public void spawnObject(bool isNewGame) {
 		if(isNewGame) {
 			GameDataManager.Instance.gameData.currentObjectCollected = 0;
 		}
 
-		objectToCollect.transform.position = spawnPoints[Random.Range(0, spawnPoints.Length)].position;
+		//a respawn never takes the point just collected
+		spawnIndex = (spawnIndex + Random.Range(isNewGame ? 0 : 1, spawnPoints.Length)) % spawnPoints.Length;
+		objectToCollect.transform.position = spawnPoints[spawnIndex].position;
 		objectToCollect.SetActive(true);
 	}
 

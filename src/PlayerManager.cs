@@ -29,8 +29,8 @@ public class PlayerManager : MonoBehaviour {
 			gear = "" + System.Math.Min(5, 1 + (int) (speed / 30));
 		}
 
-		//drifting: fast, and sliding away from the forward
-		if(speed > 20 && Vector3.Angle(velocity, transform.forward) > 20) {
+		//drifting: fast, and sliding away from the way the car drives, forward or in reverse
+		if(speed > 20 && Vector3.Angle(velocity, gear == "R" ? transform.forward * -1 : transform.forward) > 20) {
 			driftTime += Time.deltaTime;
 
 		} else if(driftTime > 0) {

@@ -17,5 +17,6 @@ public class Turret : MonoBehaviour {
 		bullet.transform.position = transform.position;
 		bullet.transform.forward = transform.forward;
 		bullet.AddComponent<Rigidbody>().velocity = transform.forward * 60;
+		Destroy(bullet, 3);
 	}
 }

@@ -164,6 +164,8 @@ public class GameTests {
 		for(int i = 0; i < 4; i++) click("SHOOT");
 		Assert.Equal(0, Managers.Instance.turret.bulletCount);
 		Assert.Equal(4, Engine.objects.Count(o => o.name == "Bullet"));
+		frames(90);
+		Assert.DoesNotContain(Engine.objects, o => o.name == "Bullet");
 	}
 
 	[Fact]
@@ -254,9 +256,12 @@ public class GameTests {
 		player.transform.position = flag.position + new Vector3(6, 0, 0);
 		frames(1);
 		Assert.Equal(0, data.currentObjectCollected);
-		player.transform.position = flag.position + new Vector3(4, 0, 0);
-		frames(1);
-		Assert.Equal(1, data.currentObjectCollected);
+		// one flag a collection: it never comes back under the car
+		for(int i = 1; i <= 20; i++) {
+			player.transform.position = flag.position + new Vector3(4, 0, 0);
+			frames(2);
+			Assert.Equal(i, data.currentObjectCollected);
+		}
 		Assert.Contains(flag.position, Managers.Instance.objectCollectionManager.spawnPoints.Select(p => p.position));
 
 		click("START_CHALLENGE");
@@ -269,14 +274,14 @@ public class GameTests {
 		player.GetComponent<CarControl>().enabled = false;
 		string seen = "";
 		// km/h and degrees from the forward
-		float[] moves = {0.5f, 0, 10, 180, 40, 0, 200, 0, 15, 30, 30, 10, 30, 30, 30, 30, 30, 0};
+		float[] moves = {0.5f, 0, 10, 180, 30, 180, 40, 0, 200, 0, 15, 30, 30, 10, 30, 30, 30, 30, 30, 0};
 		for(int i = 0; i < moves.Length; i += 2) {
 			float angle = moves[i + 1] * MathF.PI / 180;
 			player.GetComponent<Rigidbody>().velocity = new Vector3(MathF.Sin(angle), 0, MathF.Cos(angle)) * (moves[i] / 3.6f);
 			frames(1);
 			seen += player.gear + (player.driftTime > 0 ? "d " : " ");
 		}
-		Assert.Equal("N R 2 5 1 2 2d 2d 2 ", seen);
+		Assert.Equal("N R R 2 5 1 2 2d 2d 2 ", seen);
 		Assert.Equal(2 * Game.FRAME, player.bestDriftTime, 4);
 	}
 }

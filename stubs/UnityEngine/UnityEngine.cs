@@ -8,6 +8,9 @@ namespace UnityEngine {
 
 	public class Object {
 		public string name;
+
+		// gone from the scene after t seconds of game time
+		public static void Destroy(GameObject obj, float t) { obj.life = t; }
 	}
 
 	public class Component : Object {
@@ -67,6 +70,7 @@ namespace UnityEngine {
 	public class GameObject : Object {
 		public Transform transform;
 		public bool activeSelf = true;
+		internal float life = float.MaxValue;
 		internal List<Component> components = new List<Component>();
 
 		public GameObject(string name) {
@@ -134,6 +138,7 @@ namespace UnityEngine {
 				Rigidbody body = go.GetComponent<Rigidbody>();
 				if(body != null && go.activeInHierarchy) go.transform.position += body.velocity * Time.deltaTime;
 			}
+			objects.RemoveAll(go => (go.life -= Time.deltaTime) < 0);
 			Input.keys.Clear();
 		}
 
