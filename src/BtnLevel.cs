@@ -4,7 +4,7 @@ public class BtnLevel : MonoBehaviour
 {
     public int levelNumber = 1;
 
-    private bool isLevelUncloked = false;
+    private bool isLevelUnlocked = false;
 
     private UIButton uiButton;
     private UISprite uiSprite;
@@ -20,19 +20,19 @@ public class BtnLevel : MonoBehaviour
         Debug.Log("ENABLING>>> LEVEL BUTTON " + levelNumber);
         if (GameDataManager.Instance.gameData.playerLastAcheivedLevel >= levelNumber)
         {
-            isLevelUncloked = true;
+            isLevelUnlocked = true;
             uiSprite.alpha = 1;
         }
         else
         {
-            isLevelUncloked = false;
+            isLevelUnlocked = false;
             uiSprite.alpha = .5f;
         }
     }
 
     void OnClick()
     {
-        if (isLevelUncloked)
+        if (isLevelUnlocked)
         {
             Managers.Instance.levelManager.startLevel(levelNumber);
             Managers.Instance.gameStartManager.restartGame();
