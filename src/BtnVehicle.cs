@@ -30,7 +30,7 @@ public class BtnVehicle : MonoBehaviour {
 					break;
 
 				case Type.BREAK:
-					performBreak();
+					performBrake();
 					break;
 
 				case Type.LEFT:
@@ -64,8 +64,8 @@ public class BtnVehicle : MonoBehaviour {
 		Managers.Instance.carControlInput.setMotorEngine(-1);
 	}
 
-	void performBreak() {
-		Managers.Instance.carControlInput.isBreakButtonPressing = true;
+	void performBrake() {
+		Managers.Instance.carControlInput.isBrakeButtonPressing = true;
 		Managers.Instance.carControlInput.setHandBrake(1);
 	}
 
@@ -95,7 +95,7 @@ public class BtnVehicle : MonoBehaviour {
 				Managers.Instance.carControlInput.isSteerButtonReversePressing = false;
 
 			} else if(type == Type.BREAK) {
-				Managers.Instance.carControlInput.isBreakButtonPressing = false;
+				Managers.Instance.carControlInput.isBrakeButtonPressing = false;
 			}
 		}
 
@@ -112,6 +112,6 @@ public class BtnVehicle : MonoBehaviour {
 		Managers.Instance.carControlInput.isSteerButtonRightPressing = false;
 		Managers.Instance.carControlInput.isSteerButtonGasPressing = false;
 		Managers.Instance.carControlInput.isSteerButtonReversePressing = false;
-		Managers.Instance.carControlInput.isBreakButtonPressing = false;
+		Managers.Instance.carControlInput.isBrakeButtonPressing = false;
 	}
 }

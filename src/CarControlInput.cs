@@ -4,7 +4,7 @@ public class CarControlInput : MonoBehaviour {
 
 	public bool isSteerButtonGasPressing = false;
 	public bool isSteerButtonReversePressing = false;
-	public bool isBreakButtonPressing = false;
+	public bool isBrakeButtonPressing = false;
 	public bool isSteerButtonLeftPressing = false;
 	public bool isSteerButtonRightPressing = false;
 
@@ -22,7 +22,7 @@ public class CarControlInput : MonoBehaviour {
 		if(!isSteerButtonLeftPressing && !isSteerButtonRightPressing) {
 			setSteerWheel(0);
 		}
-		if(!isBreakButtonPressing) {
+		if(!isBrakeButtonPressing) {
 			setHandBrake(0);
 		}
 	}
